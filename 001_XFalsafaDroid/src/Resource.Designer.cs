@@ -1,0 +1,12 @@
+namespace X_Falsafa.Droid
+{
+	
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
+    public partial class Resource
+    {
+		static Resource()
+		{
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+	}
+}
