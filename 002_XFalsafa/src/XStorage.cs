@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 
@@ -12,7 +11,7 @@ namespace X_Falsafa
         /// </summary>
         public static Task<T> GetEmbeddedXML<T>(string fileName)
         {
-            var assembly = typeof(XStorage).GetTypeInfo().Assembly;
+            var assembly = typeof(XStorage).Assembly;
             string name = assembly.GetManifestResourceNames().First(n => n.EndsWith(fileName));
             using (var stream = assembly.GetManifestResourceStream(name))
             {

@@ -6,19 +6,12 @@ namespace X_Falsafa.Tests
 {
     public class BuchTests
     {
-        static P_Buch OpenBuch()
-        {
-            var navigation = Start.App();
-            Start.Press(navigation.CurrentPage, "الكتاب");
-            return Assert.IsType<P_Buch>(navigation.CurrentPage);
-        }
-
         static Inhalt[] Items(P_Buch buch, string name) => buch.FindByName<ListView>(name).ItemsSource.Cast<Inhalt>().ToArray();
 
         [Fact]
         public void Appearing_ShowsContentsAllPassagesAndChapterOne()
         {
-            var buch = OpenBuch();
+            var buch = Start.Open<P_Buch>("الكتاب");
 
             Assert.Equal("ألفهرس", buch.CurrentPage.Title);
             Assert.Same(App._verzeichnis, buch.FindByName<ListView>("LV_verzeichnis").ItemsSource);
@@ -30,7 +23,7 @@ namespace X_Falsafa.Tests
         [Fact]
         public void ChoosingChapter_ShowsItsPassagesAndNullChangesNothing()
         {
-            var buch = OpenBuch();
+            var buch = Start.Open<P_Buch>("الكتاب");
             var verzeichnis = buch.FindByName<ListView>("LV_verzeichnis");
 
             verzeichnis.SelectedItem = App._verzeichnis[2];
@@ -44,7 +37,7 @@ namespace X_Falsafa.Tests
         [Fact]
         public void Search_IgnoresHarakatAndLetterCase()
         {
-            var buch = OpenBuch();
+            var buch = Start.Open<P_Buch>("الكتاب");
             var filter = buch.FindByName<Entry>("entry_filter");
 
             filter.Text = "مؤقت";

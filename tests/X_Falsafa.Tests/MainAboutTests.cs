@@ -45,9 +45,7 @@ namespace X_Falsafa.Tests
         [Fact]
         public void About_OpensOnSecondTabAndImagesReachLauncher()
         {
-            var navigation = Start.App();
-            Start.Press(navigation.CurrentPage, "حول التطبيق");
-            var about = (P_About)navigation.CurrentPage;
+            var about = Start.Open<P_About>("حول التطبيق");
             var row = (StackLayout)((StackLayout)((Grid)((ContentPage)about.CurrentPage).Content).Children[0]).Children[2];
             var images = row.Children.Select(s => (Image)((StackLayout)s).Children[0]).ToArray();
 

@@ -6,20 +6,13 @@ namespace X_Falsafa.Tests
 {
     public class RevoFileTests
     {
-        static P_RevoFile OpenRevoFile()
-        {
-            var navigation = Start.App();
-            Start.Press(navigation.CurrentPage, "ملف الثورة");
-            return Assert.IsType<P_RevoFile>(navigation.CurrentPage);
-        }
-
         static ListViewGroupingClass<string, Inhalt>[] Groups(P_RevoFile revo) =>
             revo.FindByName<ListView>("LV_themen").ItemsSource.Cast<ListViewGroupingClass<string, Inhalt>>().ToArray();
 
         [Fact]
         public void Appearing_GroupsEntriesUnderTheirThemes()
         {
-            var revo = OpenRevoFile();
+            var revo = Start.Open<P_RevoFile>("ملف الثورة");
             var groups = Groups(revo);
 
             Assert.Equal("بنود", revo.CurrentPage.Title);
@@ -31,7 +24,7 @@ namespace X_Falsafa.Tests
         [Fact]
         public void ChoosingEntry_ShowsItOnContentTab()
         {
-            var revo = OpenRevoFile();
+            var revo = Start.Open<P_RevoFile>("ملف الثورة");
             var entry = Groups(revo)[1][1];
 
             revo.FindByName<ListView>("LV_themen").SelectedItem = entry;
@@ -43,7 +36,7 @@ namespace X_Falsafa.Tests
         [Fact]
         public void PrevAndNext_StepInFileOrderAndStopAtTheEnds()
         {
-            var revo = OpenRevoFile();
+            var revo = Start.Open<P_RevoFile>("ملف الثورة");
             var content = revo.FindByName<ContentPage>("Pg_content");
             var entries = Groups(revo).SelectMany(g => g).ToArray();
 

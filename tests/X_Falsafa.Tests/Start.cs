@@ -22,6 +22,13 @@ namespace X_Falsafa.Tests
             return (NavigationPage)app.MainPage;
         }
 
+        public static T Open<T>(string toolbarText) where T : Page
+        {
+            var navigation = App();
+            Press(navigation.CurrentPage, toolbarText);
+            return Assert.IsType<T>(navigation.CurrentPage);
+        }
+
         public static void Press(Page page, string text)
         {
             foreach (var item in page.ToolbarItems)
