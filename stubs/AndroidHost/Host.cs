@@ -24,10 +24,9 @@ namespace AndroidHost
         public static void LoadApplication(Application application)
         {
             application.SendStart();
-            Page shown = application.MainPage;
             if (application.MainPage is NavigationPage navigation)
             {
-                shown = navigation.CurrentPage;
+                Page shown = navigation.CurrentPage;
                 EventHandler<NavigationEventArgs> zeige = (sender, e) =>
                 {
                     shown.SendDisappearing();

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using AndroidHost;
 using Xamarin.Forms;
-using X_Falsafa;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
